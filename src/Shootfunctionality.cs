@@ -14,7 +14,8 @@ public class Shootfunctionality : MonoBehaviour {
     {
         Gangster,
         Cop,
-        Shootplayer
+        Shootplayer,
+        Crowd
     }
 
 	// Use this for initialization
