@@ -110,6 +110,7 @@ public partial class Host
 		if (!Held.Remove(name, out int finger)) return name + " is not held";
 		Input.Touches.RemoveAll(touch => touch.fingerId == finger);
 		Controls[name].Up?.Invoke();
+		Engine.Frame();
 		return "";
 	}
 
@@ -156,12 +157,12 @@ public partial class Host
 			Transform aim = player.transform;
 			screen.Append("Player: health " + Format(player.hitpoints) + (player.IsDead ? " dead" : "") + ", aim yaw " + Format(Signed(aim.eulerAngles.y))
 				+ " pitch " + Format(-Signed(aim.eulerAngles.x)) + ", fov " + Format(player.GetComponent<genericShooter>().Playercamera.fieldOfView)
-				+ ", camera " + player.Playercamanim.State + ", gun " + player.Allguns.First(gun => gun.activeSelf).name
+				+ (player.Playercamanim.State.Length > 0 ? ", camera " + player.Playercamanim.State : "") + ", gun " + player.Allguns.First(gun => gun.activeSelf).name
 				+ (genericShooter.isreloading ? ", reloading" : "") + "\n");
 			foreach (AIproperties character in Engine.Components<AIproperties>())
 			{
 				screen.Append("Character " + character.name + " " + (character._Typeofplayer == AIproperties.AIplayertype.AIPlayer ? "target" : "innocent")
-					+ " " + (!character.gameObject.activeInHierarchy ? "gone" : character.Isdead ? "dead" : character._CurrentPlayerStatus.ToString())
+					+ " " + (!character.gameObject.activeInHierarchy ? "gone" : character.Isdead ? "dead" : character._CurrentPlayerStatus + " " + character._Playeranim.State)
 					+ ", health " + character.Healthvalue + ", " + Format(Vector3.Distance(aim.position, character.transform.position)) + " m");
 				foreach (Transform part in character.transform)
 					if (part.GetComponent<Hitbox>())
@@ -195,7 +196,7 @@ public partial class Host
 
 	static float Signed(float degrees) { return ((degrees % 360) + 540) % 360 - 180; }
 
-	static string Format(float value) { return Math.Round(value, 2).ToString(CultureInfo.InvariantCulture); }
+	static string Format(float value) { return (Math.Round(value, 2) + 0.0).ToString(CultureInfo.InvariantCulture); }
 
 	// Scene-building helpers, as the Unity editor's hierarchy would hold them.
 	static void Begin()

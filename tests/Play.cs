@@ -26,6 +26,11 @@ public class Play
 
 	public string Character(int index) { return Show().Split('\n').Where(line => line.StartsWith("Character ")).ElementAt(index); }
 
+	public float Health() { return float.Parse(Regex.Match(Line("Player"), @"health ([\d.]+)").Groups[1].Value, CultureInfo.InvariantCulture); }
+
+	// How far the lost health is from a whole number of hits of the given damage.
+	public static double Hits(float damage, float health) { return Math.Round(Math.Abs((100 - health) / damage - Math.Round((100 - health) / damage)), 2); }
+
 	// Opens a mission from the menu, with the missions up to it unlocked, and closes its target page.
 	public void Start(int level)
 	{
@@ -50,9 +55,9 @@ public class Play
 		while (Line("Player").Contains("reloading")) Do("wait 0.5");
 	}
 
-	public void Kill(int index)
+	public void Kill(int index, string part = "Head")
 	{
-		for (int shot = 0; shot < 5 && !Character(index).Contains(" dead,"); shot++) Shoot(index);
+		for (int shot = 0; shot < 5 && !Character(index).Contains(" dead,"); shot++) Shoot(index, part);
 		Assert.Contains(" dead,", Character(index));
 	}
 }
