@@ -83,10 +83,12 @@ public partial class Host
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
+	static bool Hidden(Control control) { return !control.Image.gameObject.activeInHierarchy || !control.Image.enabled; }
+
 	static string Refusal(string name)
 	{
 		if (!Controls.TryGetValue(name, out Control control)) return "No control " + name;
-		if (!control.Image.gameObject.activeInHierarchy || !control.Image.enabled) return name + " is hidden";
+		if (Hidden(control)) return name + " is hidden";
 		if (!control.Image.raycastTarget) return name + " is blocked";
 		return null;
 	}
@@ -143,7 +145,7 @@ public partial class Host
 	{
 		StringBuilder screen = new StringBuilder("Scene " + Engine.Scene + (Time.timeScale == 0 ? " (paused)" : "") + "\n");
 		screen.Append("Shown: " + string.Join(", ", Views.Where(view => view.Obj.activeInHierarchy && Visible(view.Obj) && (view.Seen == null || view.Seen())).Select(view => Describe(view.Obj))) + "\n");
-		screen.Append("Controls: " + string.Join(", ", Controls.Where(pair => Refusal(pair.Key) != pair.Key + " is hidden").Select(pair => pair.Key
+		screen.Append("Controls: " + string.Join(", ", Controls.Where(pair => !Hidden(pair.Value)).Select(pair => pair.Key
 			+ (pair.Value.Image.raycastTarget ? "" : " (blocked)") + (pair.Value.Image.color.a < 1 ? " (dimmed)" : "")
 			+ (pair.Value.Slider ? " " + Format(pair.Value.Slider.value) : "")
 			+ (Math.Abs(pair.Value.Image.transform.localScale.x - 1) > 0.001f ? " (scale " + Format(pair.Value.Image.transform.localScale.x) + ")" : ""))) + "\n");
