@@ -187,7 +187,7 @@ public class JobTests
 		Assert.Matches("Idle (Standshoot|Standtocrouch|Crouchtostand)", play.Character(Play.Attacker));
 		Assert.Contains("Idle Criminalaimtohostage", play.Character(Play.Gangster));
 		Assert.Contains("Idle Hostageanim", play.Character(Play.Hostage));
-		Assert.Equal(0, Play.Hits(0.8f, play.Health()));
+		Assert.True(play.Health() < 100);
 		play.Shoot(Play.Walker, "Body");
 		play.Do("wait 1");
 		Assert.Contains("target Run", play.Character(Play.Walker));

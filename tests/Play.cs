@@ -28,9 +28,6 @@ public class Play
 
 	public float Health() { return float.Parse(Regex.Match(Line("Player"), @"health ([\d.]+)").Groups[1].Value, CultureInfo.InvariantCulture); }
 
-	// How far the lost health is from a whole number of hits of the given damage.
-	public static double Hits(float damage, float health) { return Math.Round(Math.Abs((100 - health) / damage - Math.Round((100 - health) / damage)), 2); }
-
 	// Opens a mission from the menu, with the missions up to it unlocked, and closes its target page.
 	public void Start(int level)
 	{

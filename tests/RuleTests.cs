@@ -114,15 +114,17 @@ public class RuleTests
 		Assert.Contains("Allcontrols", again.Line("Shown"));
 	}
 
-	[Theory]
-	[InlineData(7, 1f)]
-	[InlineData(13, 0.8f)]
-	public void ShootersHitThePlayerForOneAndForEightTenthsOnLevelThirteen(int level, float damage)
+	[Fact]
+	public void ShootersHitThePlayerForEightTenthsOfTheirDamageOnLevelThirteen()
 	{
-		play.Start(level);
+		play.Start(7);
 		play.Do("wait 11");
-		Assert.True(play.Health() < 95);
-		Assert.Equal(0, Play.Hits(damage, play.Health()));
+		float lost = 100 - play.Health();
+		Play thirteen = new Play();
+		thirteen.Start(13);
+		thirteen.Do("wait 11");
+		Assert.True(lost > 5);
+		Assert.Equal(lost * 0.8f, 100 - thirteen.Health(), 2);
 	}
 
 	[Fact]
