@@ -165,8 +165,8 @@ public partial class Host
 		Zone("Failtrigger", "Failtrigger", level, -22, 33);
 		Spawner(players, "Shooter", 2, CreateAIplayer.Typeofplayer.AIplayer, CreateAIplayer.Extraobjecttype.Gun, CreateAIplayer.Playertypevalue.Idle, CreateAIplayer.Shootingplayer.Shootplayer, 16, 26, null, null).isAutoShoot = true;
 		Spawner(players, "Attacker", 5, CreateAIplayer.Typeofplayer.AIplayer, CreateAIplayer.Extraobjecttype.Gun, CreateAIplayer.Playertypevalue.Idle, CreateAIplayer.Shootingplayer.Cop, -22, 24, null, null);
-		Spawner(players, "Bomber", 1, CreateAIplayer.Typeofplayer.AIplayer, CreateAIplayer.Extraobjecttype.Bomb, CreateAIplayer.Playertypevalue.Idle, CreateAIplayer.Shootingplayer.None, 13, 36, null, new[] { 8f, 20, 2, 5 });
-		Zone("Bombtrigger", "Bombtrigger", level, 2, 5);
+		Spawner(players, "Bomber", 1, CreateAIplayer.Typeofplayer.AIplayer, CreateAIplayer.Extraobjecttype.Bomb, CreateAIplayer.Playertypevalue.Idle, CreateAIplayer.Shootingplayer.None, 13, 36, null, new[] { 8f, 20, 6, 3 });
+		Zone("Bombtrigger", "Bombtrigger", level, 6, 3);
 		Spawner(players, "Runner", 1, CreateAIplayer.Typeofplayer.AIplayer, CreateAIplayer.Extraobjecttype.Suitcase, CreateAIplayer.Playertypevalue.Idle, CreateAIplayer.Shootingplayer.None, -14, 36, null, new[] { -24f, 46, -28, 46 });
 		GameObject car = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/AI_Moving_Vehicle1"), new Vector3(-28.5f, 1, 46.5f), new Quaternion(new Vector3(0, 270, 0)));
 		car.transform.parent = level.transform;
