@@ -560,6 +560,7 @@ public class AIproperties : MonoBehaviour {
 				if(isHeadShot)
 				{
 					UIcontrol.Obj.Headshotobj.SetActive(true);
+					UIcontrol.Noofheadshots++;
 				}
 				UIcontrol.Noofenemieskilled++;
 

@@ -342,7 +342,7 @@ public class Upgradepage : MonoBehaviour
 		char[] getvalue= PlayerPrefs.GetString (Gunsunlocked).ToCharArray ();		
 		// Finds the first locked gun. If every gun is owned, indexvalue stays 0 and the first gun
 		// is shown.
-		for (int i=0;i<getvalue.Length;i++) {
+		for (int i=0;i<Allguns.Count;i++) {
 			if(getvalue[i]=='0')
 			{
 				indexvalue=i;

@@ -74,10 +74,6 @@ public class genericShooter : MonoBehaviour {
 				// Set before the damage, since a killing shot starts the final bullet at once.
 				Finalbullet.Finalcharacterpos = hit.point;
 				bool isHeadshot = hit.transform.name == "Head";
-				if(isHeadshot)
-				{
-					UIcontrol.Noofheadshots++;
-				}
 				_Hitbox.Applydamage(Allgunspecs[Upgradepage.Gunindexvalue].Damage, isHeadshot);
 			}
 		}

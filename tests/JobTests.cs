@@ -64,6 +64,14 @@ public class JobTests
 	}
 
 	[Fact]
+	public void WatchVideoPopupShowsTheFirstGunWhenEveryGunIsOwned()
+	{
+		PlayerPrefs.SetString(Upgradepage.Gunsunlocked, new string('1', 20) + "000");
+		play.Do("wait 2", "click FreeGun");
+		Assert.Matches(@"WatchVideoPopup.*\bGun1\b", play.Line("Shown"));
+	}
+
+	[Fact]
 	public void StorePageShowsCashAndHidesWhatIsAllUnlocked()
 	{
 		PlayerPrefs.SetString(Upgradepage.Gunsunlocked, new string('1', 23));
@@ -149,7 +157,9 @@ public class JobTests
 	public void TheLastKillSendsTheFinalBulletAndTheLevelCompletePagePays()
 	{
 		play.Start(2);
-		foreach (int target in new[] { Play.Shooter, Play.Attacker, Play.Bomber, Play.Runner, Play.Walker, Play.Gangster })
+		play.Kill(Play.Shooter);
+		play.Shoot(Play.Shooter);
+		foreach (int target in new[] { Play.Attacker, Play.Bomber, Play.Runner, Play.Walker, Play.Gangster })
 		{
 			play.Kill(target, target == Play.Walker ? "Body" : "Head");
 		}
@@ -158,6 +168,7 @@ public class JobTests
 		string screen = play.Show();
 		Assert.Contains("Result: NEXT LEVEL UNLOCKED", screen);
 		Assert.Contains("Kills: 6", screen);
+		Assert.Contains("Headshots: 5", screen);
 		Assert.Contains("Reward: 600", screen);
 		Assert.Equal(3, PlayerPrefs.GetInt(Upgradepage.Totalmissionsunlocked));
 		play.Do("click WatchVideoReward");
