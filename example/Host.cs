@@ -24,6 +24,7 @@ public partial class Host
 
 	static readonly Dictionary<string, Control> Controls = new Dictionary<string, Control>();
 	static readonly List<(GameObject Obj, Func<bool> Seen)> Views = new List<(GameObject, Func<bool>)>();
+	static readonly List<GameObject> Covers = new List<GameObject>();
 	static readonly Dictionary<string, int> Held = new Dictionary<string, int>();
 	static int Nextfinger;
 
@@ -85,10 +86,23 @@ public partial class Host
 
 	static bool Hidden(Control control) { return !control.Image.gameObject.activeInHierarchy || !control.Image.enabled; }
 
+	// A full-screen page or popup that is shown takes every touch but those on its own controls.
+	static bool Covered(Control control)
+	{
+		foreach (GameObject page in Covers.Where(page => page.activeInHierarchy))
+		{
+			Transform part = control.Image.transform;
+			while (part != null && part != page.transform) part = part.parent;
+			if (part == null) return true;
+		}
+		return false;
+	}
+
 	static string Refusal(string name)
 	{
 		if (!Controls.TryGetValue(name, out Control control)) return "No control " + name;
 		if (Hidden(control)) return name + " is hidden";
+		if (Covered(control)) return name + " is covered";
 		if (!control.Image.raycastTarget) return name + " is blocked";
 		return null;
 	}
@@ -137,6 +151,7 @@ public partial class Host
 		if (refusal != null) return refusal;
 		Controls[name].Slider.value = value;
 		Controls[name].Up?.Invoke();
+		Engine.Frame();
 		return "";
 	}
 
@@ -145,7 +160,7 @@ public partial class Host
 	{
 		StringBuilder screen = new StringBuilder("Scene " + Engine.Scene + (Time.timeScale == 0 ? " (paused)" : "") + "\n");
 		screen.Append("Shown: " + string.Join(", ", Views.Where(view => view.Obj.activeInHierarchy && Visible(view.Obj) && (view.Seen == null || view.Seen())).Select(view => Describe(view.Obj))) + "\n");
-		screen.Append("Controls: " + string.Join(", ", Controls.Where(pair => !Hidden(pair.Value)).Select(pair => pair.Key
+		screen.Append("Controls: " + string.Join(", ", Controls.Where(pair => !Hidden(pair.Value) && !Covered(pair.Value)).Select(pair => pair.Key
 			+ (pair.Value.Image.raycastTarget ? "" : " (blocked)") + (pair.Value.Image.color.a < 1 ? " (dimmed)" : "")
 			+ (pair.Value.Slider ? " " + Format(pair.Value.Slider.value) : "")
 			+ (Math.Abs(pair.Value.Image.transform.localScale.x - 1) > 0.001f ? " (scale " + Format(pair.Value.Image.transform.localScale.x) + ")" : ""))) + "\n");
@@ -205,6 +220,7 @@ public partial class Host
 	{
 		Controls.Clear();
 		Views.Clear();
+		Covers.Clear();
 		Held.Clear();
 		Input.Touches.Clear();
 	}
@@ -230,6 +246,12 @@ public partial class Host
 		GameObject obj = Make(name, parent, active);
 		Views.Add((obj, seen));
 		return obj;
+	}
+
+	static GameObject Cover(GameObject page)
+	{
+		Covers.Add(page);
+		return page;
 	}
 
 	static Image Picture(string name, GameObject parent, bool shown = true)

@@ -66,7 +66,7 @@ public partial class Host
 		PageButton("MissionsBack", missions.gameObject, missions.Showmodenow);
 
 		Upgradepage upgrade = Page("UpgradePage", true).AddComponent<Upgradepage>();
-		GameObject popup = View("WatchVideoPopup", null, false);
+		GameObject popup = Cover(View("WatchVideoPopup", null, false));
 		upgrade.Setanim = upgrade.GetComponent<Animator>();
 		upgrade.Upgradecam = Make("UpgradeCamera");
 		upgrade.Upgradecam.AddComponent<Camera>();

@@ -59,17 +59,17 @@ public partial class Host
 		ui.Othersoundsource = Sound("Effects", sounds, false);
 		ui.Othersoundclips = Many(7, i => new AudioClip(new[] { "ZoomOut", "ZoomIn", "LevelComplete", "LevelFail", "ResumeOffer", "Crouch", "Stand" }[i]));
 
-		ui.TargetPage = View("TargetPage", null, false);
+		ui.TargetPage = Cover(View("TargetPage", null, false));
 		ui.TargetText = Label("TargetText", ui.TargetPage);
 		Button("TargetClose", ui.TargetPage, ui.HideTargetPage);
-		ui.Pauseset = View("PausePage", null, false);
+		ui.Pauseset = Cover(View("PausePage", null, false));
 		Button("Resume", ui.Pauseset, ui.Hidepauseset);
 		Button("Home", ui.Pauseset, ui.Hidepauseset, ui.Gotohomenow);
 		Checkslidervalue sensitivity = null;
 		ui._slidervalue = Sliding("PauseSensitivity", ui.Pauseset, 5, () => sensitivity.CheckSlidervaluefunc(), ui.CheckSlidervalue);
 		sensitivity = ui._slidervalue.gameObject.AddComponent<Checkslidervalue>();
 		sensitivity._Slidervalue = ui._slidervalue;
-		ui.Resumepageset = View("ResumePage", null, false);
+		ui.Resumepageset = Cover(View("ResumePage", null, false));
 		ui.Resumefillimg = Picture("ResumeTimer", ui.Resumepageset);
 		Button("WatchVideoResume", ui.Resumepageset, ui.Watchvideobuttonclicked);
 		ui.Levelcompleteset = View("LevelEndPage", null, false);

@@ -223,6 +223,7 @@ public class JobTests
 		play.Do("click Pause");
 		Assert.Contains("(paused)", play.Show());
 		Assert.Contains("PausePage", play.Show());
+		Assert.Equal("Shoot is covered", play.Do("click Shoot"));
 		play.Do("click Resume");
 		Assert.DoesNotContain("(paused)", play.Show());
 		play.Do("click Pause", "click Home", "wait 1");
