@@ -285,7 +285,8 @@ public class AIproperties : MonoBehaviour {
 
 		}
 
-		// remainingDistance within 1 unit counts as arrival; a disabled agent never arrives.
+		// remainingDistance within 1 unit, once the path is found, counts as arrival; a disabled
+		// agent never arrives.
 		if(Targetreached())
 		{
 
@@ -446,7 +447,7 @@ public class AIproperties : MonoBehaviour {
 	{
 		if(_Thisagent && _Thisagent.enabled)
 		{
-			if(_Thisagent.remainingDistance <=1f)
+			if(!_Thisagent.pathPending && _Thisagent.remainingDistance <=1f)
 			{
 				return true;
 			}
@@ -542,7 +543,7 @@ public class AIproperties : MonoBehaviour {
 			Invoke("Runaway" , 0.6f);
 
 
-			if(GetComponent<Shootfunctionality>() && isExtractionpath && GetComponent<Shootfunctionality>()._Currentplayertype==Shootfunctionality.Shootplayertype.Shootplayer)
+			if(Healthvalue > 0 && GetComponent<Shootfunctionality>() && isExtractionpath && GetComponent<Shootfunctionality>()._Currentplayertype==Shootfunctionality.Shootplayertype.Shootplayer)
 			{
 				GetComponent<Shootfunctionality>().Invoke("Shootnow" , 2f);
 				_CurrentPlayerStatus = AIplayerstatus.Shootplayer;
@@ -624,6 +625,10 @@ public class AIproperties : MonoBehaviour {
 
 	public void ShootPlayer()
 	{
+		if(Isdead==true)
+		{
+			return;
+		}
 
 		if(GetComponent<Shootfunctionality>() && GetComponent<Shootfunctionality>()._Currentplayertype==Shootfunctionality.Shootplayertype.Shootplayer)
 		{

@@ -170,6 +170,9 @@ namespace UnityEngine.AI
 
 		public float remainingDistance { get { return going ? Vector3.Distance(transform.position, destination) : 0; } }
 
+		// The straight path is found within SetDestination, so none is ever left pending.
+		public bool pathPending { get { return false; } }
+
 		public bool SetDestination(Vector3 target)
 		{
 			destination = target;

@@ -139,6 +139,18 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void AShooterKilledByHisFirstHitNeverTurnsToShootThePlayer()
+	{
+		play.Start(7);
+		AIproperties shooter = Engine.Components<AIproperties>()[Play.Shooter];
+		play.Shoot(Play.Shooter);
+		Assert.Contains(" dead,", play.Character(Play.Shooter));
+		Assert.Equal(AIproperties.AIplayerstatus.Idle, shooter._CurrentPlayerStatus);
+		play.Do("wait 5");
+		Assert.Equal(AIproperties.AIplayerstatus.Idle, shooter._CurrentPlayerStatus);
+	}
+
+	[Fact]
 	public void TheBomberReachingHisZoneExplodesAndHurtsThePlayerNearby()
 	{
 		play.Start(2);
