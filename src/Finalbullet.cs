@@ -203,9 +203,7 @@ public class Finalbullet : MonoBehaviour {
 
 				if(Hiteffect != null)
 				{
-					// hit only holds a value once the raycast has run, so the effect may be placed
-					// from an earlier or empty result.
-					Hiteffect.transform.position = hit.point;
+					Hiteffect.transform.position = transform.position;
 				}
 
 				if(Source)

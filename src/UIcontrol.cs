@@ -575,13 +575,13 @@ public class UIcontrol : MonoBehaviour
 				// A value at or below 0.05 counts as unzoomed, with field 60.
 				if (_Zoomslider.value <= 0.05f) {
 						Enablezoom = false;
-						Playothersoundsource (1);
+						Playothersoundsource (0);
 						Crosshair.enabled = (false);
 						genericShooter.nextField = 60;
 						Crosshair.enabled = (true);
 				} else {
 						Enablezoom = true;
-						Playothersoundsource (0);
+						Playothersoundsource (1);
 						Crosshair.enabled = (true);
 						// Example: diffval 40 and slider 0.5 give a field of 60 - 20 = 40.
 						genericShooter.nextField = 60 - (diffval * _Zoomslider.value);

@@ -274,9 +274,8 @@ public class Upgradepage : MonoBehaviour
             col.a = 0.5f;
             Previousbutton.color = col;
         }
-        // The next button is dimmed at a fixed index of 19, not at Allguns.Count-1. The two agree
-        // only when there are 20 guns.
-        if (Gunindexvalue >= 19)
+        // The next button is dimmed at the last gun, where Nextbuttonclicked stops.
+        if (Gunindexvalue >= Allguns.Count-1)
         {
             col.a = 0.5f;
             Nextbutton.color = col;
@@ -318,7 +317,10 @@ public class Upgradepage : MonoBehaviour
 			Debug.Log("Load in app now");
 			// When cash is short, no gun is unlocked and no cash is deducted; the purchase offer
 			// is shown instead.
-			AdManager.instance.BuyItem (1, true, null);
+			if(AdManager.instance)
+			{
+				AdManager.instance.BuyItem (1, true, null);
+			}
 		}
 		
 		//Gun check function 
