@@ -40,7 +40,7 @@ public class Vehiclemove : MonoBehaviour
 
         // The int overload excludes the upper bound, so horns sound every 3 to 9 seconds.
         // MakeHornsound reschedules itself.
-        Invoke("MakeHornsound", (float)Random.Range(3, 10));
+        Invoke("MakeHornsound", Random.Range(3, 10));
 
         Initpos = transform.position;
         Initrot = transform.eulerAngles;
@@ -59,7 +59,7 @@ public class Vehiclemove : MonoBehaviour
             Allaudiosources[1].clip = Hornsounds[Random.Range(0, Hornsounds.Length)];
             Allaudiosources[1].Play();
         }
-        Invoke("MakeHornsound", (float)Random.Range(3, 10));
+        Invoke("MakeHornsound", Random.Range(3, 10));
     }
     void LateUpdate()
     {

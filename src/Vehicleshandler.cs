@@ -17,7 +17,7 @@ public class Vehicleshandler : MonoBehaviour
 				// One vehicle per spawn point. Random.Range(1, 12) yields 1 to 11, so prefabs
 				// AI_Moving_Vehicle1 to AI_Moving_Vehicle11 must exist under Resources/Prefabs.
 				for (int i=0; i<points.Length; i++) {
-						GameObject temp=(GameObject)Instantiate (Resources.Load ("Prefabs/AI_Moving_Vehicle"+Random.Range(1,12)) as GameObject, points [i].transform.position, points [i].transform.rotation);
+						Instantiate (Resources.Load ("Prefabs/AI_Moving_Vehicle"+Random.Range(1,12)), points [i].transform.position, points [i].transform.rotation);
 			}
 		}
 
