@@ -31,9 +31,9 @@ public class Lookplayer : MonoBehaviour {
 
         Nametextrot = transform.eulerAngles; //Store current rotation of Name text
 
-        Nametextrot.y = Newdir.y * 1;
+        Nametextrot.y = Newdir.y;
 
-        Nametextrot.x  = Newdir.x * 1; 
+        Nametextrot.x  = Newdir.x;
 
         transform.eulerAngles = Nametextrot; //assign angle to name text
 

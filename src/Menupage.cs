@@ -133,11 +133,7 @@ public class Menupage : MonoBehaviour {
 			return;
 		}
 		Bganim.enabled = status;
-		Color tempcolor = Bganim.GetComponent<Image> ().color;
-
-		// The current colour read just above is overwritten outright by the passed colour.
-		tempcolor = colorvalue;
-		Bganim.GetComponent<Image> ().color = tempcolor;
+		Bganim.GetComponent<Image> ().color = colorvalue;
 		if (status) 
 		{
 			// While animating, the background is enlarged, presumably so motion never exposes its
@@ -147,7 +143,7 @@ public class Menupage : MonoBehaviour {
 		if (!status) {
 			// Static mode restores unit scale and centre position so the image fills the screen
 			// exactly.
-			Bganim.transform.localScale = new Vector3(1,1,1);
+			Bganim.transform.localScale = Vector3.one;
 			Bganim.transform.localPosition = Vector3.zero;
 		}
 	}
