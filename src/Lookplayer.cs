@@ -6,9 +6,9 @@ using UnityEngine;
 public class Lookplayer : MonoBehaviour {
 
     GameObject Playerobj;//Store player 
-    Vector3 rot;
+    Vector3 Playerdir;
 
-    Vector3 Newdir;
+    Vector3 Newrot;
     Vector3 Nametextrot;
     Vector3 currentpos;
 
@@ -26,14 +26,14 @@ public class Lookplayer : MonoBehaviour {
         if (Playerobj == null) {
             return;
         }
-        rot = Playerobj.transform.position - transform.position;
-        Newdir = Quaternion.LookRotation (rot).eulerAngles;//caculate angle
+        Playerdir = Playerobj.transform.position - transform.position;
+        Newrot = Quaternion.LookRotation (Playerdir).eulerAngles;//caculate angle
 
         Nametextrot = transform.eulerAngles; //Store current rotation of Name text
 
-        Nametextrot.y = Newdir.y;
+        Nametextrot.y = Newrot.y;
 
-        Nametextrot.x  = Newdir.x;
+        Nametextrot.x  = Newrot.x;
 
         transform.eulerAngles = Nametextrot; //assign angle to name text
 
