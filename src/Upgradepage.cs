@@ -32,7 +32,7 @@ public class Upgradepage : MonoBehaviour
 	public Image Nextbutton;
 	public Image Previousbutton;
 	
-	[Header("Vehicle settings")]
+	[Header("Gun settings")]
 	public Weapons[] UpgradeWeapons;
 	
 	 private Vector3 pos;
@@ -304,7 +304,7 @@ public class Upgradepage : MonoBehaviour
 		{
 			
 			//Unlock gun and check guns again, deduct cash and check cash again
-			Unlockbikenow(Gunindexvalue);
+			Unlockgunnow(Gunindexvalue);
 			// The price is read again below, after this call, so Gunindexvalue must not change
 			// between the unlock and the cash deduction.
 			CheckGuns();
@@ -392,7 +392,7 @@ public class Upgradepage : MonoBehaviour
 			// started.
 			AdManager.instance.ShowRewardVideoWithCallback ((bool result) => {
 				if (result) {
-					Unlockbikenow (Gunindexvalue);
+					Unlockgunnow (Gunindexvalue);
 					CheckGuns ();
 					Closewatchvideopopup ();
 				}
@@ -435,7 +435,7 @@ public class Upgradepage : MonoBehaviour
 		Availablecahtext.text=CheckCash().ToString();
 	}
 	//Unlock gun
-	public static void Unlockbikenow(int indexvalue)
+	public static void Unlockgunnow(int indexvalue)
 	{
 		char[] array= PlayerPrefs.GetString(Gunsunlocked).ToCharArray();
    			// Replaces one char in place, so the string keeps its length. An index past the end
