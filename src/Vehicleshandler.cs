@@ -23,10 +23,10 @@ public class Vehicleshandler : MonoBehaviour
 
 		public void Swaptrack (Vehiclemove _vehicle,int indexvalue)
 		{
-				Vector3 PlayerHeight=_vehicle.transform.position;
+				Vector3 Vehiclepos=_vehicle.transform.position;
 				Vector3 trackPos=Trackpoints[indexvalue].transform.position;
 				// Keeps the vehicle's own height and takes the track point's x, z and rotation.
-				_vehicle.transform.position = new Vector3(trackPos.x, PlayerHeight.y, trackPos.z);
+				_vehicle.transform.position = new Vector3(trackPos.x, Vehiclepos.y, trackPos.z);
 				_vehicle.transform.eulerAngles=Trackpoints[indexvalue].transform.eulerAngles;
 		}
 
